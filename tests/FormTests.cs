@@ -16,13 +16,13 @@ using Xunit;
 /// </summary>
 public class FormTests
 {
-    static object Field(Form1 form, string name) =>
-        typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    static FieldInfo FieldOf(string name) => typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+
+    static object Field(Form1 form, string name) => FieldOf(name).GetValue(form);
 
     static T Control<T>(Form1 form, string name) => (T)Field(form, name);
 
-    static void SetField(Form1 form, string name, object value) =>
-        typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
+    static void SetField(Form1 form, string name, object value) => FieldOf(name).SetValue(form, value);
 
     static object Call(Form1 form, string name, params object[] args) =>
         typeof(Form1).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
