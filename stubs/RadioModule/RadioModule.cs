@@ -228,10 +228,11 @@ public static class Program
                 status = received * 100 / image.Length;
                 break;
             case 'E':
-                status = BitConverter.ToInt32(frame, 4) == image.Take(received).Sum(b => b) ? 0 : 1;
+                byte[] flashed = image.Take(received).ToArray();
+                status = BitConverter.ToInt32(frame, 4) == flashed.Sum(b => b) ? 0 : 1;
                 if (status == 0)
                 {
-                    File.WriteAllBytes(Path.Combine(folder, "flash=" + firmwareAddress.ToString("X8") + ".bin"), image.Take(received).ToArray());
+                    File.WriteAllBytes(Path.Combine(folder, "flash=" + firmwareAddress.ToString("X8") + ".bin"), flashed);
                 }
                 break;
         }
