@@ -45,27 +45,24 @@ public class FormTests
     }
 
     [Fact]
-    public void BriefMessageClosesByItself()
+    public async Task BriefMessageClosesByItself()
     {
         var shown = Task.Run(() =>
         {
             using var form = new Form1();
             Call(form, "MessageBoxShow", "参数保存失败");
         });
-        Assert.True(shown.Wait(5000));
+        Assert.Same(shown, await Task.WhenAny(shown, Task.Delay(5000)));
+        await shown;
     }
 
     [Fact]
     public void StartListsTheModulePortAndOpensAndClosesIt()
     {
         using var module = new ModuleStandIn();
-        using var form = new Form1();
-        var ports = Control<ComboBox>(form, "cbxSerialPort");
-        Assert.Contains(module.Port, ports.Items.Cast<string>());
-
-        ports.SelectedItem = module.Port;
+        using var form = Open(module);
+        Assert.Contains(module.Port, Control<ComboBox>(form, "cbxSerialPort").Items.Cast<string>());
         var serialPort = Control<System.IO.Ports.SerialPort>(form, "serialPort");
-        Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
         Assert.True(serialPort.IsOpen);
         Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
         Assert.False(serialPort.IsOpen);

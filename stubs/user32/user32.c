@@ -10,20 +10,20 @@
 #define WM_CLOSE 0x0010
 
 static Display *display;
+static Atom name, utf8;
 
 static Display *Connect(void)
 {
-    if (display == NULL)
+    if (display == NULL && (display = XOpenDisplay(NULL)) != NULL)
     {
-        display = XOpenDisplay(NULL);
+        name = XInternAtom(display, "_NET_WM_NAME", False);
+        utf8 = XInternAtom(display, "UTF8_STRING", False);
     }
     return display;
 }
 
 static Window FindTitle(Window window, const char *title)
 {
-    Atom name = XInternAtom(display, "_NET_WM_NAME", False);
-    Atom utf8 = XInternAtom(display, "UTF8_STRING", False);
     Atom type;
     int format;
     unsigned long count, after;
