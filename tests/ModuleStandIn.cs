@@ -59,6 +59,8 @@ public sealed class ModuleStandIn : IDisposable
                 process.WaitForExit();
             }
         }
+        // Killed, socat leaves its link behind: remove it, so that no dead port stays in /dev.
+        File.Delete(Port);
         Directory.Delete(Folder, true);
     }
 }
