@@ -10,7 +10,7 @@
 #define WM_CLOSE 0x0010
 
 static Display *display;
-static Atom name, utf8;
+static Atom name, utf8, protocols, deleteWindow;
 
 static Display *Connect(void)
 {
@@ -18,6 +18,8 @@ static Display *Connect(void)
     {
         name = XInternAtom(display, "_NET_WM_NAME", False);
         utf8 = XInternAtom(display, "UTF8_STRING", False);
+        protocols = XInternAtom(display, "WM_PROTOCOLS", False);
+        deleteWindow = XInternAtom(display, "WM_DELETE_WINDOW", False);
     }
     return display;
 }
@@ -74,9 +76,9 @@ int PostMessage(void *hWnd, int msg, void *wParam, void *lParam)
     memset(&event, 0, sizeof(event));
     event.xclient.type = ClientMessage;
     event.xclient.window = (Window)hWnd;
-    event.xclient.message_type = XInternAtom(display, "WM_PROTOCOLS", False);
+    event.xclient.message_type = protocols;
     event.xclient.format = 32;
-    event.xclient.data.l[0] = XInternAtom(display, "WM_DELETE_WINDOW", False);
+    event.xclient.data.l[0] = deleteWindow;
     event.xclient.data.l[1] = CurrentTime;
     XSendEvent(display, (Window)hWnd, False, NoEventMask, &event);
     XFlush(display);
