@@ -81,6 +81,20 @@ public class FormTests
         Reg(form).regTable[22] = 0;
         Assert.True((bool)Call(form, "RLinkRegistersRead", (ushort)22, 1));
         Assert.Equal(3, Reg(form).regTable[22] & 0x07);
+
+        // A port rate that the list lacks stops the first read after an open; the edits made
+        // after it stay, and reach the module.
+        Reg(form).regTable[19] = 9;
+        Assert.True((bool)Call(form, "RLinkRegistersWrite", (ushort)19, 1));
+        Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
+        Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
+        Call(form, "timer1_Tick", null, EventArgs.Empty);
+        Control<TextBox>(form, "textBoxRadioFreq").Text = "2421";
+        Call(form, "timer1_Tick", null, EventArgs.Empty);
+        Assert.Equal("2421", Control<TextBox>(form, "textBoxRadioFreq").Text);
+        Control<ComboBox>(form, "comboBoxPort1BPS").SelectedIndex = 1;
+        Assert.True((bool)Call(form, "RLinkRegistersRead", (ushort)18, 1));
+        Assert.Equal(1, Reg(form).regTable[18]);
     }
 
     [Fact]

@@ -380,9 +380,9 @@ namespace IAPTool
                 if (RLinkRegistersRead(0, 22))
                 {
                     // The lock is held while the controls are filled, so their change handlers do
-                    // not write each value back to the device. An exception thrown before the
-                    // reset leaves the lock set and blocks every later edit until another read
-                    // succeeds.
+                    // not write each value back to the device. An exception thrown while filling
+                    // ends the read in the catch below as the last lines here do, so the lock is
+                    // released and the timer does not read again over later edits.
                     paramUpdateLock = true;
 
                     int sctrl = (int)reg.regTable[3];
@@ -413,8 +413,8 @@ namespace IAPTool
                     }
                     comboBoxRadioBitRates.SelectedIndex = (int)(reg.regTable[6]);
                     textBoxRadioFreq.Text = reg.regTable[4].ToString();
-                    // The power is shown as a signed 16-bit value. The write path parses it as
-                    // unsigned, so negative input is rejected there.
+                    // The power is shown as a signed 16-bit value, and the write path parses it
+                    // the same way.
                     textBoxRadioPower.Text = ((short)(reg.regTable[5])).ToString();
                     // The byte offset 14 is register 7, because registers are two bytes wide. 18
                     // bytes cover registers 7 to 15, that is the 16-byte key plus a zero
@@ -436,6 +436,8 @@ namespace IAPTool
             }
             catch
             {
+                paramUpdateLock = false;
+                paramUpdated = true;
             }
         }
 
@@ -715,7 +717,7 @@ namespace IAPTool
 
                 try
                 {
-                    UInt16 value = Convert.ToUInt16(textBoxRadioPower.Text);
+                    UInt16 value = (UInt16)Convert.ToInt16(textBoxRadioPower.Text);
                     reg.regTable[5] = value;
                     if (RLinkRegistersWrite(5, 1))
                     {
