@@ -8,8 +8,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using RegistersX;
+using static Programmer.IAP;
 using static RegistersX.Registers;
-using static System.Net.Mime.MediaTypeNames;
 
 namespace IAPTool
 {
@@ -18,7 +18,7 @@ namespace IAPTool
         //关闭Boxbox弹窗
         public const int WM_CLOSE = 0x0010;
 
-        private byte[] rxBuffer = new byte[1024];
+        private byte[] rxBuffer = new byte[BUFFER_SIZE];
         private byte[] txBuffer = new byte[1024];
 
         //寄存器表
@@ -233,11 +233,11 @@ namespace IAPTool
             // Function code 0x22 writes `number` registers from reg.regTable starting at
             // `address`. A 6-byte reply with command 0x04 counts as an acknowledgement. Any other
             // reply, a short reply or a timeout returns false.
-            int n = reg.RLinkPack(txBuffer, 0x22, address, (byte)number);
+            int n = reg.RLinkPack(txBuffer, RLINK_CMD_WRITE, address, (byte)number);
             int rn = Transfer(txBuffer, n, 30, rxBuffer, 6);
             if (reg.RLinkParse(ref frame, rxBuffer, rn))
             {
-                if (frame.cmd() == 0x04)
+                if (frame.cmd() == RLINK_CMD_ACK_OK)
                 {
                     return true;
                 }
@@ -248,14 +248,14 @@ namespace IAPTool
         private bool RLinkRegistersRead(ushort address, int number)
         {
             RLink frame = new RLink();
-            int n = reg.RLinkPack(txBuffer, 0x03, address, (byte)number);
+            int n = reg.RLinkPack(txBuffer, RLINK_CMD_READ, address, (byte)number);
             // The read reply is expected as 6 framing bytes plus 2 bytes per register. Reading 22
             // registers expects 50 bytes. If fewer have arrived after the 30 ms wait, Transfer
             // returns 0 and the parse fails.
             int rn = Transfer(txBuffer, n, 30, rxBuffer, number * 2 + 6);
             if (reg.RLinkParse(ref frame, rxBuffer, rn))
             {
-                if (frame.cmd() == 0x27)
+                if (frame.cmd() == RLINK_CMD_ACK_READ)
                 {
                     // Each parsed word is copied into reg.regTable at the offset the reply names.
                     // Registers outside the reply keep their old values.
@@ -311,30 +311,30 @@ namespace IAPTool
             // A negative result is an error code. A positive result carries the stage in the low
             // byte and the progress percentage in the bits above it. For example, 0x3204 means
             // programming at 50%.
-            int res = iap.ActionLoop(ref serialPort, 255, firmware, firmwareAddress, firmwareSize); ;
+            int res = iap.ActionLoop(ref serialPort, 255, firmware, firmwareAddress, firmwareSize);
             //升级错误处理
-            if (res == -1 || res == -2)
+            if (res == IAPA_ERR || res == IAPB_ERR)
             {
                 labelIAP.Text = "握手失败";
                 labelIAP.ForeColor = Color.Red;
                 iapStart = false;
                 buttonIAP.Enabled = true;
             }
-            else if (res == -3)
+            else if (res == IAPC_ERR)
             {
                 labelIAP.Text = "擦除失败";
                 labelIAP.ForeColor = Color.Red;
                 iapStart = false;
                 buttonIAP.Enabled = true;
             }
-            else if (res == -4)
+            else if (res == IAPD_ERR)
             {
                 labelIAP.Text = "编程错误";
                 labelIAP.ForeColor = Color.Red;
                 iapStart = false;
                 buttonIAP.Enabled = true;
             }
-            else if (res == -5)
+            else if (res == IAPE_ERR)
             {
                 labelIAP.Text = "固件校验错误";
                 labelIAP.ForeColor = Color.Red;
@@ -346,24 +346,24 @@ namespace IAPTool
             int process = res >> 8;
             res &= 0xff;
             //升级过程
-            if (res == 1 || res == 2)
+            if (res == IAPA_OK || res == IAPB_OK)
             {
                 labelIAP.Text = "握手成功";
                 labelIAP.ForeColor = Color.Black;
             }
-            else if (res == 3)
+            else if (res == IAPC_OK)
             {
 
                 labelIAP.Text = "擦除:" + process.ToString() + "%";
                 labelIAP.ForeColor = Color.Black;
             }
-            else if (res == 4)
+            else if (res == IAPD_OK)
             {
 
                 labelIAP.Text = "编程:" + process.ToString() + "%";
                 labelIAP.ForeColor = Color.Black;
             }
-            else if (res == 5)
+            else if (res == IAPE_OK)
             {
                 labelIAP.Text = "升级成功";
                 labelIAP.ForeColor = Color.Green;
@@ -377,7 +377,7 @@ namespace IAPTool
 
             try
             {
-                if (RLinkRegistersRead(0, 22))
+                if (RLinkRegistersRead(NVD_REG_START, NVD_REG_NUMBER))
                 {
                     // The lock is held while the controls are filled, so their change handlers do
                     // not write each value back to the device. An exception thrown while filling
@@ -385,12 +385,12 @@ namespace IAPTool
                     // released and the timer does not read again over later edits.
                     paramUpdateLock = true;
 
-                    int sctrl = (int)reg.regTable[3];
-                    uint sn = reg.Reg32Read(1);
+                    int sctrl = reg.regTable[REG_PARAM_CFG];
+                    uint sn = reg.Reg32Read(REG_DEVICE_SN);
                     labelDevSN.Text = sn.ToString("X8");
                     // The low two bits of register 3 are the mode. Values 2 and 3 are both shown
                     // as relay.
-                    int mode = sctrl & 0x03;
+                    int mode = sctrl & CFG_DEV_MODE;
 
 
                     if (mode == 0)
@@ -411,11 +411,11 @@ namespace IAPTool
                         comboBoxRelayID.Enabled = true;
                         comboBoxRelayNum.Enabled = false;
                     }
-                    comboBoxRadioBitRates.SelectedIndex = (int)(reg.regTable[6]);
-                    textBoxRadioFreq.Text = reg.regTable[4].ToString();
+                    comboBoxRadioBitRates.SelectedIndex = reg.regTable[REG_PARAM_RADIO_BRBW];
+                    textBoxRadioFreq.Text = reg.regTable[REG_PARAM_RADIO_FREQ].ToString();
                     // The power is shown as a signed 16-bit value, and the write path parses it
                     // the same way.
-                    textBoxRadioPower.Text = ((short)(reg.regTable[5])).ToString();
+                    textBoxRadioPower.Text = ((short)reg.regTable[REG_PARAM_RADIO_POWER]).ToString();
                     // The byte offset 14 is register 7, because registers are two bytes wide. 18
                     // bytes cover registers 7 to 15, that is the 16-byte key plus a zero
                     // terminator. This matches the key writer below.
@@ -423,12 +423,12 @@ namespace IAPTool
                     // The key is shown up to the first zero byte. That zero is guaranteed only
                     // because the key write clears all 9 registers and accepts at most 16 bytes.
                     textBoxEncryptKey.Text = Encoding.ASCII.GetString(rxBuffer, 0, Array.IndexOf(rxBuffer, (byte)0));
-                    comboBoxRelayNum.SelectedIndex = (int)(reg.regTable[16]);
-                    comboBoxRelayID.SelectedIndex = (int)(reg.regTable[17]);
-                    comboBoxPort1BPS.SelectedIndex = (int)(reg.regTable[18]);
-                    comboBoxPort2BPS.SelectedIndex = (int)(reg.regTable[19]);
-                    checkBoxSBUS1.Checked = ((sctrl & 0x04) != 0);
-                    checkBoxSBUS2.Checked = ((sctrl & 0x08) != 0);
+                    comboBoxRelayNum.SelectedIndex = reg.regTable[REG_PARAM_RELAY_NUM];
+                    comboBoxRelayID.SelectedIndex = reg.regTable[REG_PARAM_RELAY_ID];
+                    comboBoxPort1BPS.SelectedIndex = reg.regTable[REG_PARAM_PORT1_BPS];
+                    comboBoxPort2BPS.SelectedIndex = reg.regTable[REG_PARAM_PORT2_BPS];
+                    checkBoxSBUS1.Checked = ((sctrl & CFG_SBUS1_EN) != 0);
+                    checkBoxSBUS2.Checked = ((sctrl & CFG_SBUS2_EN) != 0);
 
                     paramUpdateLock = false;
                     paramUpdated = true;
@@ -468,7 +468,7 @@ namespace IAPTool
                             // The low three bits of register 22 select the channel. Parameters are
                             // fetched automatically only when they read 3, and only once per port
                             // opening, because paramUpdated is cleared only by SerialPortReset.
-                            if ((reg.Reg16Read(22) & 0x07) == 3)
+                            if ((reg.Reg16Read(REG_CTRL) & CTRL_DBG_PORT) == CTRL_DBG_PORT_CFG)
                             {
                                 RLinkParamRead();
                             }
@@ -496,17 +496,17 @@ namespace IAPTool
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             //当切换串口时，更改本地设备
-            if (RLinkRegistersRead(22, 1))
+            if (RLinkRegistersRead(REG_CTRL, 1))
             {
                 // Read-modify-write changes only the channel bits. Tab index 0, 1 or 2 becomes
                 // channel 1, 2 or 3, and the other bits of the register are kept.
-                int sctrl = reg.Reg16Read(22);
-                sctrl &= ~0x07;
-                sctrl |= (ushort)(tabControl1.SelectedIndex + 1);
-                reg.Reg16Write(22, (ushort)sctrl);
-                RLinkRegistersWrite(22, 1);
+                int sctrl = reg.Reg16Read(REG_CTRL);
+                sctrl &= ~CTRL_DBG_PORT;
+                sctrl |= tabControl1.SelectedIndex + 1;
+                reg.Reg16Write(REG_CTRL, (ushort)sctrl);
+                RLinkRegistersWrite(REG_CTRL, 1);
                 //切换成功后读取参数
-                if ((reg.Reg16Read(22) & 0x07) == 3)
+                if ((reg.Reg16Read(REG_CTRL) & CTRL_DBG_PORT) == CTRL_DBG_PORT_CFG)
                 {
                     RLinkParamRead();
                 }
@@ -525,11 +525,11 @@ namespace IAPTool
             // The save command uses function 0x01 with argument 0x02 and no registers. It gets a
             // 300 ms wait, longer than register access, before a single poll for the 6-byte
             // acknowledgement.
-            int n = reg.RLinkPack(txBuffer, 0x01, 0x02, 0);
+            int n = reg.RLinkPack(txBuffer, RLINK_CMD_USER, USER_CMD_PARAM_SAVE, 0);
             int rn = Transfer(txBuffer, n, 300, rxBuffer, 6);
             if (reg.RLinkParse(ref frame, rxBuffer, rn))
             {
-                if (frame.cmd() == 0x04)
+                if (frame.cmd() == RLINK_CMD_ACK_OK)
                 {
                     MessageBoxShow("参数保存成功！");
                     return;
@@ -669,8 +669,8 @@ namespace IAPTool
             {
                 try
                 {
-                    reg.regTable[6] = (ushort)(comboBoxRadioBitRates.SelectedIndex);
-                    if (RLinkRegistersWrite(6, 1))
+                    reg.regTable[REG_PARAM_RADIO_BRBW] = (ushort)comboBoxRadioBitRates.SelectedIndex;
+                    if (RLinkRegistersWrite(REG_PARAM_RADIO_BRBW, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -693,8 +693,8 @@ namespace IAPTool
                 try
                 {
                     UInt16 value = Convert.ToUInt16(textBoxRadioFreq.Text);
-                    reg.regTable[4] = value;
-                    if (RLinkRegistersWrite(4, 1))
+                    reg.regTable[REG_PARAM_RADIO_FREQ] = value;
+                    if (RLinkRegistersWrite(REG_PARAM_RADIO_FREQ, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -718,8 +718,8 @@ namespace IAPTool
                 try
                 {
                     UInt16 value = (UInt16)Convert.ToInt16(textBoxRadioPower.Text);
-                    reg.regTable[5] = value;
-                    if (RLinkRegistersWrite(5, 1))
+                    reg.regTable[REG_PARAM_RADIO_POWER] = value;
+                    if (RLinkRegistersWrite(REG_PARAM_RADIO_POWER, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -744,8 +744,8 @@ namespace IAPTool
                 {
                     // Relay count stores the item's numeric text. The other combo boxes store the
                     // selected index.
-                    reg.regTable[16] = Convert.ToUInt16(comboBoxRelayNum.SelectedItem);
-                    if (RLinkRegistersWrite(16, 1))
+                    reg.regTable[REG_PARAM_RELAY_NUM] = Convert.ToUInt16(comboBoxRelayNum.SelectedItem);
+                    if (RLinkRegistersWrite(REG_PARAM_RELAY_NUM, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -767,8 +767,8 @@ namespace IAPTool
             {
                 try
                 {
-                    reg.regTable[17] = (ushort)(comboBoxRelayID.SelectedIndex);
-                    if (RLinkRegistersWrite(17, 1))
+                    reg.regTable[REG_PARAM_RELAY_ID] = (ushort)comboBoxRelayID.SelectedIndex;
+                    if (RLinkRegistersWrite(REG_PARAM_RELAY_ID, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -792,11 +792,11 @@ namespace IAPTool
                 {
                     // Bits 2 and 3 of register 3 are the two SBUS flags. Both are rebuilt from the
                     // check boxes, and the mode bits are kept.
-                    int sctrl = reg.regTable[3] & (~0xc);
-                    sctrl |= checkBoxSBUS1.Checked ? 0x04 : 0;
-                    sctrl |= checkBoxSBUS2.Checked ? 0x08 : 0;
-                    reg.regTable[3] = (ushort)sctrl;
-                    if (RLinkRegistersWrite(3, 1))
+                    int sctrl = reg.regTable[REG_PARAM_CFG] & ~(CFG_SBUS1_EN | CFG_SBUS2_EN);
+                    sctrl |= checkBoxSBUS1.Checked ? CFG_SBUS1_EN : 0;
+                    sctrl |= checkBoxSBUS2.Checked ? CFG_SBUS2_EN : 0;
+                    reg.regTable[REG_PARAM_CFG] = (ushort)sctrl;
+                    if (RLinkRegistersWrite(REG_PARAM_CFG, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -832,11 +832,11 @@ namespace IAPTool
                 // Only the two mode bits are replaced. Nothing is written when the selection
                 // already matches. This filters the second CheckedChanged event that fires on the
                 // radio button being unchecked.
-                UInt16 newScrtl = (UInt16)((reg.regTable[3] & (~0x03)) | mode);
-                if (newScrtl != reg.regTable[3])
+                UInt16 newSctrl = (UInt16)((reg.regTable[REG_PARAM_CFG] & ~CFG_DEV_MODE) | mode);
+                if (newSctrl != reg.regTable[REG_PARAM_CFG])
                 {
-                    reg.regTable[3] = newScrtl;
-                    if (RLinkRegistersWrite(3, 1))
+                    reg.regTable[REG_PARAM_CFG] = newSctrl;
+                    if (RLinkRegistersWrite(REG_PARAM_CFG, 1))
                     {
                         System.Windows.Forms.MessageBox.Show("切换成功，断电重启生效！");
                         RLinkParamRead();
@@ -855,8 +855,8 @@ namespace IAPTool
             {
                 try
                 {
-                    reg.regTable[18] = (ushort)(comboBoxPort1BPS.SelectedIndex);
-                    if (RLinkRegistersWrite(18, 1))
+                    reg.regTable[REG_PARAM_PORT1_BPS] = (ushort)comboBoxPort1BPS.SelectedIndex;
+                    if (RLinkRegistersWrite(REG_PARAM_PORT1_BPS, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -878,8 +878,8 @@ namespace IAPTool
             {
                 try
                 {
-                    reg.regTable[19] = (ushort)(comboBoxPort2BPS.SelectedIndex);
-                    if (RLinkRegistersWrite(19, 1))
+                    reg.regTable[REG_PARAM_PORT2_BPS] = (ushort)comboBoxPort2BPS.SelectedIndex;
+                    if (RLinkRegistersWrite(REG_PARAM_PORT2_BPS, 1))
                     {
                         MessageBoxShow("写入成功！");
                     }
@@ -916,9 +916,9 @@ namespace IAPTool
                     // Registers 7 to 15 are cleared before the copy so that a shorter key leaves
                     // zero padding and a terminator for the reader. Array.Clear counts elements,
                     // so 9 means 9 registers. BlockCopy counts bytes, so 14 means register 7.
-                    Array.Clear(reg.regTable, 7, 9);
+                    Array.Clear(reg.regTable, REG_PARAM_ENCRYPT_KEY, 9);
                     Buffer.BlockCopy(key, 0, reg.regTable, 14, key.Length);
-                    if (RLinkRegistersWrite(7, 9))
+                    if (RLinkRegistersWrite(REG_PARAM_ENCRYPT_KEY, 9))
                     {
                         MessageBoxShow("写入成功！");
                     }
