@@ -212,7 +212,7 @@ public class IAP
                         return IAPC_ERR;
                     }
                 }
-                return (int)IAPC_OK | ((int)erasePercent << 8);
+                return IAPC_OK | (erasePercent << 8);
             }
 
             state = 0;
@@ -254,7 +254,7 @@ public class IAP
                         state = 0;
                         return IAPD_ERR;
                     }
-                    return (int)IAPD_OK | ((int)programPercent << 8);
+                    return IAPD_OK | (programPercent << 8);
                 }
             }
             state = 0;
@@ -288,7 +288,7 @@ public class IAP
                     if (rxBuffer[4] == 0x00)
                     {
                         state = 0;
-                        return (int)IAPE_OK;
+                        return IAPE_OK;
                     }
                 }
             }

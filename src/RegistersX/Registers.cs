@@ -152,8 +152,8 @@ public class Registers
         regTable[addr + 3] = (UInt16)(data >> 48);
     }
 
-    public const byte RLINK_HEAD1 = (byte)0xFA;
-    public const byte RLINK_HEAD2 = (byte)0xAA;
+    public const byte RLINK_HEAD1 = 0xFA;
+    public const byte RLINK_HEAD2 = 0xAA;
     public const byte RLINK_CMD_REV = 0x00;
     public const byte RLINK_CMD_USER = 0x01;
     /// <summary>
@@ -219,8 +219,8 @@ public class Registers
         buffer[1] = rl.head2;
         buffer[2] = (byte)rl.opc;
         buffer[3] = (byte)(rl.opc >> 8);
-        buffer[4] = (byte)rl.number;
-        buffer[5] = (byte)rl.check;
+        buffer[4] = rl.number;
+        buffer[5] = rl.check;
 
         if (txn > 6)
         {
