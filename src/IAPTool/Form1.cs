@@ -605,8 +605,7 @@ namespace IAPTool
 
         private void richTextBoxRx0_DoubleClick(object sender, EventArgs e)
         {
-            MessageBoxButtons p1 = MessageBoxButtons.OKCancel;
-            DialogResult result = System.Windows.Forms.MessageBox.Show("是否清除显示", "确认信息", p1);//点击后为MessageBoxButtons中的相应值
+            DialogResult result = System.Windows.Forms.MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);//点击后为MessageBoxButtons中的相应值
             if (result == DialogResult.OK)
             {
                 richTextBoxRx0.Clear();
@@ -615,8 +614,7 @@ namespace IAPTool
 
         private void richTextBoxRx1_DoubleClick(object sender, EventArgs e)
         {
-            MessageBoxButtons p1 = MessageBoxButtons.OKCancel;
-            DialogResult result = System.Windows.Forms.MessageBox.Show("是否清除显示", "确认信息", p1);//点击后为MessageBoxButtons中的相应值
+            DialogResult result = System.Windows.Forms.MessageBox.Show("是否清除显示", "确认信息", MessageBoxButtons.OKCancel);//点击后为MessageBoxButtons中的相应值
             if (result == DialogResult.OK)
             {
                 richTextBoxRx1.Clear();
