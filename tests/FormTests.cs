@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using IAPTool;
 using RegistersX;
 using Xunit;
+using static RegistersX.Registers;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -78,14 +79,14 @@ public class FormTests
         Assert.Equal("20260001", Control<Label>(form, "labelDevSN").Text);
         Assert.Equal("2450", Control<TextBox>(form, "textBoxRadioFreq").Text);
         Assert.Equal("abcdefghijklmn", Control<TextBox>(form, "textBoxEncryptKey").Text);
-        Reg(form).regTable[22] = 0;
-        Assert.True((bool)Call(form, "RLinkRegistersRead", (ushort)22, 1));
-        Assert.Equal(3, Reg(form).regTable[22] & 0x07);
+        Reg(form).regTable[REG_CTRL] = 0;
+        Assert.True((bool)Call(form, "RLinkRegistersRead", REG_CTRL, 1));
+        Assert.Equal(3, Reg(form).regTable[REG_CTRL] & CTRL_DBG_PORT);
 
         // A port rate that the list lacks stops the first read after an open; the edits made
         // after it stay, and reach the module.
-        Reg(form).regTable[19] = 9;
-        Assert.True((bool)Call(form, "RLinkRegistersWrite", (ushort)19, 1));
+        Reg(form).regTable[REG_PARAM_PORT2_BPS] = 9;
+        Assert.True((bool)Call(form, "RLinkRegistersWrite", REG_PARAM_PORT2_BPS, 1));
         Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
         Call(form, "buttonSerialControl_Click", null, EventArgs.Empty);
         Call(form, "timer1_Tick", null, EventArgs.Empty);
@@ -93,8 +94,8 @@ public class FormTests
         Call(form, "timer1_Tick", null, EventArgs.Empty);
         Assert.Equal("2421", Control<TextBox>(form, "textBoxRadioFreq").Text);
         Control<ComboBox>(form, "comboBoxPort1BPS").SelectedIndex = 1;
-        Assert.True((bool)Call(form, "RLinkRegistersRead", (ushort)18, 1));
-        Assert.Equal(1, Reg(form).regTable[18]);
+        Assert.True((bool)Call(form, "RLinkRegistersRead", REG_PARAM_PORT1_BPS, 1));
+        Assert.Equal(1, Reg(form).regTable[REG_PARAM_PORT1_BPS]);
     }
 
     [Fact]
@@ -103,7 +104,7 @@ public class FormTests
         using var module = new ModuleStandIn();
         using var form = Open(module);
         Enter(form, "textBoxRadioFreq", "2420");
-        Reg(form).regTable[4] = 0;
+        Reg(form).regTable[REG_PARAM_RADIO_FREQ] = 0;
         Call(form, "buttonParamRead_Click", null, EventArgs.Empty);
         Assert.Equal("2420", Control<TextBox>(form, "textBoxRadioFreq").Text);
 
@@ -121,8 +122,8 @@ public class FormTests
         Call(form, "buttonParamSave_Click", null, EventArgs.Empty);
 
         var saved = File.ReadAllBytes(Path.Combine(module.Folder, "module.sav"));
-        Assert.Equal(Registers.NVD_REG_NUMBER * 2, saved.Length);
-        Assert.Equal(2430, BitConverter.ToUInt16(saved, 4 * 2));
+        Assert.Equal(NVD_REG_NUMBER * 2, saved.Length);
+        Assert.Equal(2430, BitConverter.ToUInt16(saved, REG_PARAM_RADIO_FREQ * 2));
     }
 
     static string Update(ModuleStandIn module, byte[] firmware)
